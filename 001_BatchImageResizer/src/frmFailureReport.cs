@@ -37,7 +37,7 @@ namespace BatchImageResizer
 
             // Any disk-full entry means the job stopped early, so this header replaces the failure
             // count. An empty list gives "0 images are not resized."
-            if (_FailedAttemptList.Count(i => i.FailedReason == FailedReason.NotEnoughDiscSpace) == 0)
+            if (_FailedAttemptList.Count(i => i.FailedReason == FailedReason.HardDiskFull) == 0)
             {
                 if (_FailedAttemptList.Count == 1)
                 {
@@ -62,15 +62,15 @@ namespace BatchImageResizer
             {
                 tbFailureList.Text += "Image " + failedAttemp.FilePath + " resizing process failed ";
 
-                if (failedAttemp.FailedReason == FailedReason.TooLargeImageSize)
+                if (failedAttemp.FailedReason == FailedReason.NewImageToLarge)
                 {
                     tbFailureList.Text += "because the new image size is larger than this computer can process.";
                 }
-                else if (failedAttemp.FailedReason == FailedReason.NotEnoughDiscSpace)
+                else if (failedAttemp.FailedReason == FailedReason.HardDiskFull)
                 {
                     tbFailureList.Text += "because there is no more free space on the hard disk.";
                 }
-                else if (failedAttemp.FailedReason == FailedReason.TargetDiskNotAvailable)
+                else if (failedAttemp.FailedReason == FailedReason.DeviceNotAvailable)
                 {
                     tbFailureList.Text += "because the target disk is not available.";
                 }

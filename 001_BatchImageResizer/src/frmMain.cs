@@ -254,6 +254,8 @@ namespace BatchImageResizer
                         ((BySize)resizeOption).Height = Convert.ToInt32(tbBySizeVertical.Text);
                     }
 
+                    resizeOption.ShrinkOnly = cbShrinkOnly.Checked;
+
                     //Show confirmation message
                     if (MessageBox.Show(confirmationMessage, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                     {
@@ -451,6 +453,7 @@ namespace BatchImageResizer
         private System.Windows.Forms.TextBox tbRenamePrefix;
         private System.Windows.Forms.Label lbRenamePrefix;
         private System.Windows.Forms.CheckBox cbKeepOriginalFile;
+        private System.Windows.Forms.CheckBox cbShrinkOnly;
         private System.Windows.Forms.ErrorProvider errorProvider;
         private System.Windows.Forms.Label lblVersion;
         private System.Windows.Forms.Label lblCopyright;
@@ -482,6 +485,7 @@ namespace BatchImageResizer
             this.tbRenamePrefix = new System.Windows.Forms.TextBox();
             this.lbRenamePrefix = new System.Windows.Forms.Label();
             this.cbKeepOriginalFile = new System.Windows.Forms.CheckBox();
+            this.cbShrinkOnly = new System.Windows.Forms.CheckBox();
             this.tbBySizeVertical = new System.Windows.Forms.NumericUpDown();
             this.tbBySizeHorizontal = new System.Windows.Forms.NumericUpDown();
             this.tbByPercentageVertical = new System.Windows.Forms.NumericUpDown();
@@ -510,6 +514,7 @@ namespace BatchImageResizer
             // 
             this.gbResizeOptions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Right)));
+            this.gbResizeOptions.Controls.Add(this.cbShrinkOnly);
             this.gbResizeOptions.Controls.Add(this.tbRenamePrefix);
             this.gbResizeOptions.Controls.Add(this.lbRenamePrefix);
             this.gbResizeOptions.Controls.Add(this.cbKeepOriginalFile);
@@ -529,6 +534,17 @@ namespace BatchImageResizer
             this.gbResizeOptions.TabIndex = 1;
             this.gbResizeOptions.TabStop = false;
             this.gbResizeOptions.Text = "Resize options";
+            // 
+            // cbShrinkOnly
+            // 
+            this.cbShrinkOnly.AutoSize = true;
+            this.cbShrinkOnly.Location = new System.Drawing.Point(6, 232);
+            this.cbShrinkOnly.Name = "cbShrinkOnly";
+            this.cbShrinkOnly.Size = new System.Drawing.Size(80, 17);
+            this.cbShrinkOnly.TabIndex = 13;
+            this.cbShrinkOnly.Text = "Shrink only";
+            this.cbShrinkOnly.UseVisualStyleBackColor = true;
+            this.cbShrinkOnly.CheckStateChanged += new System.EventHandler(this.cbShrinkOnly_CheckStateChanged);
             // 
             // tbRenamePrefix
             // 
