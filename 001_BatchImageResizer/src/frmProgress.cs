@@ -108,7 +108,6 @@ namespace BatchImageResizer
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(344, 100);
-            ControlBox = false;
             Controls.Add(btnCancel);
             Controls.Add(lblProgress);
             Controls.Add(pbProgress);
