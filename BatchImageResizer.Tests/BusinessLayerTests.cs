@@ -36,17 +36,6 @@ namespace BatchImageResizer.Tests
         }
 
         [Fact]
-        public void ShrinkOnlyLeavesAnEnlargingOptionAsItWas()
-        {
-            string path = MakeImage("a.png", 40, 20);
-
-            NewBusinessLayer().ExecuteForFileList(new List<string>() { path },
-                new BySize() { Width = 80, Height = 10, ShrinkOnly = true }, false, null);
-
-            Assert.Equal(new Size(40, 20), SizeOf(path));
-        }
-
-        [Fact]
         public void CalculateSizeRoundsUpAndShrinksOnlyWhenBothSidesShrink()
         {
             Size original = new Size(10, 20);

@@ -89,6 +89,45 @@ namespace BatchImageResizer.Tests
         }
 
         [Fact]
+        public void StartResizesTheListedFilesWithShrinkOnly()
+        {
+            string shrunk = MakeImage("a.png", 40, 20);
+            string kept = MakeImage("b.png", 20, 20);
+            int answered = 0;
+
+            using (frmMain main = new frmMain())
+            using (Timer answer = new Timer() { Interval = 100 })
+            {
+                // Says Yes to the confirmation and closes the success message.
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form.Modal)
+                        {
+                            form.DialogResult = DialogResult.Yes;
+                            answered++;
+                            break;
+                        }
+                    }
+                };
+
+                main.Show();
+                Field<TextBox>(Field<ucDirectorySelector>(main, "ucDirectorySelector"), "tbDirectory").Text = Folder;
+                Field<RadioButton>(main, "rbBySize").Checked = true;
+                Field<NumericUpDown>(main, "tbBySizeHorizontal").Value = 30;
+                Field<NumericUpDown>(main, "tbBySizeVertical").Value = 10;
+                Field<CheckBox>(main, "cbShrinkOnly").Checked = true;
+                answer.Start();
+                Field<Button>(main, "btnStart").PerformClick();
+            }
+
+            Assert.Equal(2, answered);
+            Assert.Equal(new Size(30, 10), SizeOf(shrunk));
+            Assert.Equal(new Size(20, 20), SizeOf(kept));
+        }
+
+        [Fact]
         public void DirectorySelectorListsSupportedFilesAndReturnsTheCheckedOnes()
         {
             MakeImage("a.png", 4, 4);
