@@ -83,8 +83,10 @@ namespace BatchImageResizer.Tests
                 Field<CheckBox>(main, "cbKeepOriginalFile").Checked = true;
                 renamePrefix.Text = "";
                 Assert.Equal("Enter a rename prefix", errorProvider.GetError(renamePrefix));
+                Assert.False(Field<Button>(main, "btnStart").Enabled);
                 renamePrefix.Text = "a" + Path.DirectorySeparatorChar;
                 Assert.Equal("The prefix contains an invallid character", errorProvider.GetError(renamePrefix));
+                Assert.False(Field<Button>(main, "btnStart").Enabled);
             }
         }
 

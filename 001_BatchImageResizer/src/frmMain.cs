@@ -406,9 +406,10 @@ namespace BatchImageResizer
 
             if (cbKeepOriginalFile.Checked == true)
             {
-                if (tbRenamePrefix.Text.Length == 0)
+                if (String.IsNullOrWhiteSpace(tbRenamePrefix.Text))
                 {
                     errorProvider.SetError(tbRenamePrefix, "Enter a rename prefix");
+                    isValid = false;
                 }
 
                 // The prefix becomes part of a filename, so its characters are checked against
@@ -416,10 +417,11 @@ namespace BatchImageResizer
                 if (FileHelper.ValidateFileNameCharacters(tbRenamePrefix.Text) == false)
                 {
                     errorProvider.SetError(tbRenamePrefix, "The prefix contains an invallid character");
+                    isValid = false;
                 }
             }
 
-            // Start is enabled only while the percentage rule holds.
+            // Start is enabled only while the percentage and prefix rules hold.
             btnStart.Enabled = isValid;
         }
         #endregion Methods
