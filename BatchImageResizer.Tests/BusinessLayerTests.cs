@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using BatchImageResizer.Business;
 using Xunit;
@@ -33,6 +34,10 @@ namespace BatchImageResizer.Tests
             Assert.Empty(failed);
             Assert.Equal(new Size(30, 35), SizeOf(path));
             Assert.Equal(new[] { path }, Directory.GetFiles(Folder));
+            using (Bitmap resized = new Bitmap(path))
+            {
+                Assert.Equal(ImageFormat.Jpeg, resized.RawFormat);
+            }
         }
 
         [Fact]

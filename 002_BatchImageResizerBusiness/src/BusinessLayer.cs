@@ -11,8 +11,8 @@ using BatchImageResizer.Business.Enumerables;
 namespace BatchImageResizer.Business
 {
     /// <summary>
-    /// Runs one batch at a time: ResizeProcessBussy is set on entry to ExecuteForFileList and
-    /// cleared only when the loop ends normally.
+    /// Runs one batch at a time: ResizeProcessBussy is set once ExecuteForFileList has checked its
+    /// parameters and cleared when the loop ends.
     /// </summary>
     public class BusinessLayer
     {
@@ -98,8 +98,6 @@ namespace BatchImageResizer.Business
         {
             List<FailedAttempt> resultFailed = new List<FailedAttempt>();
 
-            //Block process
-            _ResizeProcessBussy = true;
             _Canceled = false;
             // An empty list gives zero items, no events and an empty result.
             _WorklistNumItems = aFilePaths.Count;
@@ -108,8 +106,7 @@ namespace BatchImageResizer.Business
 
             #region check resize option parameters
 
-            // Validation throws before any file is touched, but after the busy flag is set, so a
-            // throw here leaves ResizeProcessBussy true.
+            // Validation throws before any file is touched and before the busy flag is set.
             if (aResizeOption is ByPercentage)
             {
                 ByPercentage tempByPercentage = (ByPercentage)(aResizeOption);
@@ -194,6 +191,9 @@ namespace BatchImageResizer.Business
             }
 
             #endregion
+
+            //Block process
+            _ResizeProcessBussy = true;
 
             //Loop files list
             foreach (string curFilePath in aFilePaths)
@@ -291,9 +291,9 @@ namespace BatchImageResizer.Business
 
                             using (Bitmap ResizedImage = ResizeBitmap(OriginalImage, NewSize))
                             {
-                                // Save without a format argument; the extension of the temp name
-                                // is kept only in the file name.
-                                ResizedImage.Save(TempFilePath);
+                                // Saved in the original's format, so the data matches the
+                                // extension it keeps.
+                                ResizedImage.Save(TempFilePath, OriginalImage.RawFormat);
                             }
                         }
 
@@ -395,10 +395,11 @@ namespace BatchImageResizer.Business
                         if (!String.IsNullOrWhiteSpace(TempFilePath))
                         {
                             //Windows will throw away temp files vrirtually no questions asked
-                            if (File.Exists(TempFilePath))
+                            if (File.Exists(TempFilePath) && File.Exists(curFilePath))
                             {
                                 // Removes a partial temp file so a failed file leaves no leftover
-                                // next to the original.
+                                // next to the original; once the original is deleted, the temp
+                                // file is the only resized copy and stays.
                                 File.Delete(TempFilePath);
                             }
                         }
