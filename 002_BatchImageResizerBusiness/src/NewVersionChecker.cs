@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Xml;
 using System.Xml.Linq;
 using BatchImageResizer.Business.EventArguments;
 
@@ -7,7 +8,7 @@ namespace BatchImageResizer.Business
 {
     /// <summary>
     /// Performs one asynchronous check per DoCheck call; the event is raised only when the download
-    /// succeeds and the name matches.
+    /// succeeds, the name matches and the file holds a version and an update address.
     /// </summary>
     public class NewVersionChecker
     {
@@ -52,10 +53,12 @@ namespace BatchImageResizer.Business
                 if (!String.IsNullOrWhiteSpace(e.Result))
                 {
                     //Find updateinfo element
-                    XElement updateInfoElement = XDocument.Parse(e.Result).Element("updateinfo");
+                    XElement updateInfoElement = null;
+                    try { updateInfoElement = XDocument.Parse(e.Result).Element("updateinfo"); }
+                    catch (XmlException) { } //Not an XML file: no event
 
-                    //Check application name
-                    if (updateInfoElement.Attribute("applicationname").Value == _ApplicationName)
+                    //Check application name; another application's file raises no event
+                    if ((updateInfoElement != null) && ((string)updateInfoElement.Attribute("applicationname") == _ApplicationName))
                     {
                         //Get sub actual info elements
                         XElement versionElement = updateInfoElement.Element("version");
@@ -63,21 +66,14 @@ namespace BatchImageResizer.Business
                         XElement updateUrlElement = updateInfoElement.Element("updateurl");
 
                         //Check if new version is available
-                        Version availableVersion = new Version(versionElement.Value);
+                        Version availableVersion;
                         // Only a strictly higher version counts as new: 1.2.0 against 1.1.9 gives
                         // true, equal versions give false.
-                        int compareResult = availableVersion.CompareTo(_MainProgramVersion);
-
-                        if (_OnNewVersionChecked != null)
+                        if ((_OnNewVersionChecked != null) && (updateUrlElement != null) && Version.TryParse((string)versionElement, out availableVersion))
                         {
+                            int compareResult = availableVersion.CompareTo(_MainProgramVersion);
                             _OnNewVersionChecked(this, new NewVersionCheckedEventArgument((compareResult > 0), versionElement.Value, updateUrlElement.Value));
                         }
-                    }
-                    else
-                    {
-                        // A mismatched name throws on the completion thread instead of raising the
-                        // event.
-                        throw new Exception("Application name does not match web update file");
                     }
                 }
             }
