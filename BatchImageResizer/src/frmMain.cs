@@ -28,7 +28,7 @@ namespace BatchImageResizer
         private string _CheckNewVersionUrl = "http://torlelix.net/updateinfo/batchimageresizer.xml";
 
         /// <summary>
-        /// The application name the <see cref="UpdateChecker"/> in the <see cref="BatchImageResizer.Business.BusinessLayer"/> will check to
+        /// The application name the <see cref="BatchImageResizer.Business.NewVersionChecker"/> in the <see cref="BatchImageResizer.Business.BusinessLayer"/> will check to
         /// </summary>
         private string _CheckNewVersionApplicationName;
 
@@ -310,7 +310,7 @@ namespace BatchImageResizer
         }
 
         /// <summary>
-        /// The updateChecker in the <see cref="BatchImageResizer.Business.BusinessLayer"/> checked for a new version
+        /// The <see cref="BatchImageResizer.Business.NewVersionChecker"/> in the <see cref="BatchImageResizer.Business.BusinessLayer"/> checked for a new version
         /// </summary>
         private void BusinessLayer_OnNewVersionChecked(object sender, NewVersionCheckedEventArgument e)
         {
@@ -426,7 +426,7 @@ namespace BatchImageResizer
         }
         #endregion Methods
 
-        #region MyRegion
+        #region Designer
         /// <summary>
         /// Required designer variable.
         /// </summary>
@@ -822,6 +822,6 @@ namespace BatchImageResizer
             this.PerformLayout();
         }
         #endregion Windows Form Designer generated code
-        #endregion
+        #endregion Designer
     }
 }
